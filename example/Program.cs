@@ -63,12 +63,17 @@ public class Scene {
 		return component;
 	}
 
+	/// <summary>The object of that name, on that layer where one is given.</summary>
+	public GameObject Find(string name, int? layer = null) {
+		return objects.FirstOrDefault(o => o.name == name && (layer == null || o.layer == layer));
+	}
+
 	/// <summary>Does what one line asks, then runs a frame.</summary>
 	public void Run(string line) {
 		var words = line.Split(' ', System.StringSplitOptions.RemoveEmptyEntries);
 		switch (words.FirstOrDefault()) {
 		case "tap":
-			EasyTouch.Tap(objects.FirstOrDefault(o => words.Length > 1 && o.name == words[1] && (words.Length < 3 || o.layer == int.Parse(words[2]))));
+			EasyTouch.Tap(words.Length > 1 ? Find(words[1], words.Length > 2 ? int.Parse(words[2]) : null) : null);
 			break;
 		case "call":
 			// What a button or a toggle does: the public method on the behaviour that has it.
