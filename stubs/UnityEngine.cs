@@ -174,7 +174,7 @@ namespace UnityEngine {
 					prefs = new Dictionary<string, int>();
 					if (File.Exists(FilePath))
 						foreach (var pair in File.ReadAllLines(FilePath).Select(l => l.Split('=')).Where(p => p.Length == 2))
-							prefs[pair[0].Trim()] = int.Parse(pair[1]);
+							prefs[pair[0]] = int.Parse(pair[1]);
 				}
 				return prefs;
 			}
