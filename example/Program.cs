@@ -20,9 +20,8 @@ public class Scene {
 		var cam3 = Add<Camera>(Add("Camera3"));
 		cam3.cullingMask = 1 << 10;
 
-		foreach (var layer in new[] { 0, 8, 9, 10 })
-			Add<Renderer>(Add("Cube", layer)).material.color = new Color(60f / 255, 143f / 255, 201f / 255);
-		Add<Renderer>(Add("Sphere")).material.color = new Color(60f / 255, 143f / 255, 201f / 255);
+		foreach (var (name, layer) in new[] { ("Cube", 0), ("Cube", 8), ("Cube", 9), ("Cube", 10), ("Sphere", 0) })
+			Add<Renderer>(Add(name, layer)).material.color = new Color(60f / 255, 143f / 255, 201f / 255);
 		Add<Ball>(Add("Ball"));
 
 		var ui = Add("UI");
