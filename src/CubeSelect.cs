@@ -8,6 +8,9 @@ public class CubeSelect : MonoBehaviour {
 		EasyTouch.On_SimpleTap += On_SimpleTap;
 	}
 	
+	void OnDisable(){
+		EasyTouch.On_SimpleTap -= On_SimpleTap;
+	}
 	
 	void OnDestroy(){
 		EasyTouch.On_SimpleTap -= On_SimpleTap;
