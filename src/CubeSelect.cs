@@ -30,7 +30,7 @@ public class CubeSelect : MonoBehaviour {
 		
 		if( gesture.pickedObject != null && gesture.pickedObject.name == "Cube"){
 			
-			ResteColor();
+			ResetColor();
 			
 			cube = gesture.pickedObject;
 			cube.GetComponent<Renderer>().material.color = Color.red;
@@ -41,7 +41,7 @@ public class CubeSelect : MonoBehaviour {
 	
 	#endregion
 	
-	private void ResteColor(){
+	private void ResetColor(){
 		
 		if (cube != null){
 			cube.GetComponent<Renderer>().material.color = new Color( 60.0f/255.0f, 143.0f/255.0f, 201.0f/255.0f);
