@@ -30,7 +30,7 @@ public class upgradeScript : MonoBehaviour {
 	void SetItems(){
 
 		setAgilityBtn();
-		setHelathBtn();
+		setHealthBtn();
 		setQuickEvadeBtn();
 		setBombDropIntervalBtn();
 		setSuperDashBtn();
@@ -360,7 +360,7 @@ public class upgradeScript : MonoBehaviour {
 	/// <summary>
 	/// GetComponentInChildren lets the health label sit on the first child or anywhere below it.
 	/// </summary>
-	void setHelathBtn(){
+	void setHealthBtn(){
 		if(PlayerPrefs.GetInt("helathUpgrade1")==0){
 			itemObjs[1].transform.GetChild(0).GetComponentInChildren<UILabel>().text = "20000";	
 		}
