@@ -89,7 +89,7 @@ public class upgradeScript : MonoBehaviour {
 			GameManager.totalPointsSetGet -= 175000;
 			PlayerPrefs.SetInt("helathUpgrade4", 1);
 			GameManager.curBirdHealth = GameManager.nextBirdHealth;
-			GameManager.nextBirdHealth =8;
+			GameManager.nextBirdHealth = highestHealth;
 			itemObjs[1].transform.GetChild(0).GetComponentInChildren<UILabel>().text = "250000";
 			if(GameManager.isSound()){
 				AudioSource.PlayClipAtPoint(upGradeSound, Camera.main.transform.position);
@@ -153,7 +153,7 @@ public class upgradeScript : MonoBehaviour {
 			GameManager.totalPointsSetGet -= 175000;
 			PlayerPrefs.SetInt("agilityUpgrade4", 1);
 			GameManager.curBirdAgi = GameManager.nextBirdAgi;
-			GameManager.nextBirdAgi = .3f;
+			GameManager.nextBirdAgi = highestAgility;
 			itemObjs[0].transform.GetChild(0).GetComponentInChildren<UILabel>().text = "250000";
 			if(GameManager.isSound()){
 				AudioSource.PlayClipAtPoint(upGradeSound, Camera.main.transform.position);
